@@ -27,12 +27,10 @@ namespace OpenIdPortableArea.Tests
 
 		public EventMessageBusServiceTests()
 		{
-			List<IEventMessage> received = this._received;
-			List<string> texts = this._texts;
 			Bus.AddHandler(message =>
 			{
-				received.Add(message);
-				texts.Add(((ClaimsResponseMessage)message).Message);
+				this._received.Add(message);
+				this._texts.Add(((ClaimsResponseMessage)message).Message);
 			});
 		}
 
