@@ -53,10 +53,12 @@ namespace OpenIdPortableArea.Tests
 		[Fact]
 		public void Send_DeliversTheMessageBuiltFromArgsAndReturnsIt()
 		{
-			TextMessage sent = new EventMessageBusService().Send<TextMessage>("from args");
+			EventMessageBusService service = new EventMessageBusService();
+			TextMessage sent = service.Send<TextMessage>("from args");
+			TextMessage again = service.Send<TextMessage>("again");
 
-			Assert.Same(sent, Assert.Single(this._received));
-			Assert.Equal("from args", Assert.Single(this._texts));
+			Assert.Equal(new IEventMessage[] { sent, again }, this._received);
+			Assert.Equal(new[] { "from args", "again" }, this._texts);
 		}
 	}
 }

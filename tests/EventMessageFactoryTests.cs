@@ -18,7 +18,7 @@ namespace OpenIdPortableArea.Tests
 	public class EventMessageFactoryTests
 	{
 		[Fact]
-		public void GetMessage_BuildsFromArgsOnceThenReturnsTheSameInstance()
+		public void GetMessage_BuildsANewInstanceFromArgsOnEachRequest()
 		{
 			EventMessageFactory factory = new EventMessageFactory();
 
@@ -26,7 +26,8 @@ namespace OpenIdPortableArea.Tests
 			TextMessage second = factory.GetMessage<TextMessage>("second");
 
 			Assert.Equal("first", first.Message);
-			Assert.Same(first, second);
+			Assert.Equal("second", second.Message);
+			Assert.NotSame(first, second);
 		}
 
 		[Fact]

@@ -25,19 +25,11 @@ namespace OpenIdPortableArea.Messages
             Type messageType = typeof(T);
 			
 			IEventMessage message;
-			// The first request for a type builds it from args; later requests return that same
-			// instance and ignore args.
-			if(!this._messages.ContainsKey(messageType))
-			{
-				// Throws if no constructor of T matches args.
-				message = (IEventMessage)Activator.CreateInstance(typeof(T), args);
-				this._messages.Add(messageType, message);
-				return (T)message;
-			}
-			else
-			{
-				this._messages.TryGetValue(messageType, out message);
-			}
+			// Every request builds a new instance from args, so no message returned earlier changes;
+			// the cache keeps the latest one built of each type.
+			// Throws if no constructor of T matches args.
+			message = (IEventMessage)Activator.CreateInstance(typeof(T), args);
+			this._messages[messageType] = message;
 			return (T)message;
         }       
     }

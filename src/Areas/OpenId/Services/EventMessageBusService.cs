@@ -44,8 +44,7 @@ namespace OpenIdPortableArea.Areas.OpenId.Services
         /// <returns>Instance of fully initialized message sent.</returns>
         public T Send<T>(Action<T> beforeSend, params object[] args) where T : IEventMessage
         {
-            // The factory reuses one instance per message type, so this may be the same object
-            // earlier sends returned; args only take effect the first time a type is created.
+            // The factory builds a new instance from args on every send.
             T message = this._eventMessageFactory.GetMessage<T>(args);
             
             // Runs before sending so handlers receive the filled-in values; a null callback throws
@@ -54,7 +53,7 @@ namespace OpenIdPortableArea.Areas.OpenId.Services
             
             this._bus.Send(message);
             
-            // Returns the object that was sent, which later sends of the same type may change.
+            // Returns the object that was sent.
             return message;
         }
 
