@@ -24,11 +24,10 @@ namespace OpenIdPortableArea.Messages
             // Instances are cached by the exact requested type.
             Type messageType = typeof(T);
 			
-			IEventMessage message;
 			// Every request builds a new instance from args, so no message returned earlier changes;
 			// the cache keeps the latest one built of each type.
 			// Throws if no constructor of T matches args.
-			message = (IEventMessage)Activator.CreateInstance(typeof(T), args);
+			IEventMessage message = (IEventMessage)Activator.CreateInstance(typeof(T), args);
 			this._messages[messageType] = message;
 			return (T)message;
         }       
